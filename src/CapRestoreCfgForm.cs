@@ -5,7 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using Ionic.Utils;
+using Ionic.Zip;
 using System.Resources;
 
 namespace solmetix
@@ -566,8 +566,8 @@ namespace solmetix
                     System.IO.File.Delete(capturePath.Text);
                 }
                 String[] filesToZip = new String[] { "restore_configuration.bat", "readme_for_Capture_n_Restore.txt", 
-                    "restore_Network_Settings.xml", "restore_Global_Settings.xml", "restore_Directory_Settings.xml", "restore_User_Settings.xml",
-                    "restore_snmp_Settings.xml", "restore_2factor_Settings.xml" };
+                    "Restore_Network_Settings.xml", "Restore_Global_Settings.xml", "Restore_Directory_Settings.xml", "Restore_User_Settings.xml",
+                    "Restore_snmp_Settings.xml", "Restore_2factor_Settings.xml" };
                 WriteZipFile(filesToZip, capturePath.Text);
                 foreach (String s in filesToZip)
                     if (System.IO.File.Exists(s))
@@ -603,7 +603,7 @@ namespace solmetix
         private static void WriteZipFile(string[] filesToZip, string writeToFilePath)
         {
 
-            Ionic.Utils.Zip.ZipFile zipfileCreator = new Ionic.Utils.Zip.ZipFile(writeToFilePath);
+            Ionic.Zip.ZipFile zipfileCreator = new Ionic.Zip.ZipFile(writeToFilePath);
             if (!File.Exists("restore_configuration.bat"))
             {
                 MessageBox.Show(solmetix.Properties.Resources.CapRestoreCfgForm_restoreFileMissing);
@@ -655,9 +655,9 @@ namespace solmetix
             }
             try
             {
-                Ionic.Utils.Zip.ZipFile zf = Ionic.Utils.Zip.ZipFile.Read(@".\" + fileName);
+                Ionic.Zip.ZipFile zf = Ionic.Zip.ZipFile.Read(@".\" + fileName);
                 
-                foreach (Ionic.Utils.Zip.ZipEntry zee in zf)
+                foreach (Ionic.Zip.ZipEntry zee in zf)
                 {
                     if (!IsInsideFolder(@".", zee.FileName))
                     {
@@ -703,11 +703,11 @@ namespace solmetix
             {
                 if (w32e.NativeErrorCode == 2)
                 {
-                    new MessageDialog("Error", solmetix.Properties.Resources.CapRestoreCfgForm_FailedToFind_res_conf_bat, true, false);
+                    new MessageDialog("Error", solmetix.Properties.Resources.CapRestoreCfgForm_FailedToFind_res_conf_bat, true, false).ShowDialog();
                 }
                 else if (w32e.NativeErrorCode == 5)
                 {
-                    new MessageDialog("Error", solmetix.Properties.Resources.CapRestoreCfgForm_Check_Permission_res_conf_bat, true, false);
+                    new MessageDialog("Error", solmetix.Properties.Resources.CapRestoreCfgForm_Check_Permission_res_conf_bat, true, false).ShowDialog();
                 }
                 return;
             }
@@ -736,10 +736,10 @@ namespace solmetix
                     File.Delete(@".\Restore_Directory_Settings.xml");
                 if (File.Exists(@".\restore_Configuration.bat"))
                     File.Delete(@".\restore_Configuration.bat");
-                if (File.Exists(@".\restore_snmp_settings.xml"))
-                    File.Delete(@".\restore_snmp_settings.xml");
-                if (File.Exists(@".\restore_2factor_settings.xml"))
-                    File.Delete(@".\restore_2factor_settings.xml");
+                if (File.Exists(@".\Restore_snmp_Settings.xml"))
+                    File.Delete(@".\Restore_snmp_Settings.xml");
+                if (File.Exists(@".\Restore_2factor_Settings.xml"))
+                    File.Delete(@".\Restore_2factor_Settings.xml");
             }
             catch { }
           }

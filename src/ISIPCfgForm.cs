@@ -1229,8 +1229,7 @@ namespace solmetix
                 result = ipAddress_Validation(my_ip_addr);
                 if (result == 1)
                 {
-                    // This error text is shared with the primary DNS check below.
-                    MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvPrimaryDNS, true, false); // error
+                    MessageDialog maxLenDlg = new MessageDialog("Error", Resources.NicForm_InvalidGatewayAddr, true, false); // error
                     maxLenDlg.ShowDialog();
                     this.gatewayIP.Focus();
                     return;
