@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace solmetix
 {
     /// <summary>
-    /// Asks the user to confirm an operation of a page. OK runs the page's DoOnContinue and tells
+    /// Asks the user to confirm an operation of a page. OK runs the page's DoOnContinue and closes
     /// when the operation is done; Cancel closes the form and nothing is sent.
     /// </summary>
     public partial class ConfirmForm : Form
@@ -22,12 +22,10 @@ namespace solmetix
         {
             okButton.Enabled = false;
             messageLabel.Text = Properties.Resources.ConfirmForm_Ope_Progress;
+            messageLabel.Refresh();
             page.DoOnContinue();
             if (page.executionComplete())
-            {
-                messageLabel.Text = Properties.Resources.ConfirmForm_Ope_Complete;
                 Close();
-            }
             else
                 messageLabel.Text = Properties.Resources.ConfirmForm_Wait_Ope_complete;
         }

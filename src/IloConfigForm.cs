@@ -30,13 +30,12 @@ namespace solmetix
         }
 
         /// <summary>
-        /// Shows the pending error dialog, if any, in front of the page.
+        /// Shows the pending error dialog, if any, in front of the page, until the user closes it.
         /// </summary>
         public void putMsgDialogOnFocus()
         {
             if (msgDialog == null || msgDialog.IsDisposed || msgDialog.Visible)
                 return;
-            msgDialog.BringToFront();
             msgDialog.ShowDialog();
         }
     }
