@@ -559,16 +559,16 @@ namespace solmetix
                 if (System.IO.File.Exists(capturePath.Text))
                 {
                     DialogResult d = MessageBox.Show(solmetix.Properties.Resources.CapRestoreCfgForm_FileAlreadyExist, "Note", MessageBoxButtons.YesNo);
-                    if (d == DialogResult.No)
+                    if (d == DialogResult.Yes)
                     {
-                        return;
+                        System.IO.File.Delete(capturePath.Text);
                     }
-                    System.IO.File.Delete(capturePath.Text);
                 }
                 String[] filesToZip = new String[] { "restore_configuration.bat", "readme_for_Capture_n_Restore.txt", 
                     "Restore_Network_Settings.xml", "Restore_Global_Settings.xml", "Restore_Directory_Settings.xml", "Restore_User_Settings.xml",
                     "Restore_snmp_Settings.xml", "Restore_2factor_Settings.xml" };
-                WriteZipFile(filesToZip, capturePath.Text);
+                if (!System.IO.File.Exists(capturePath.Text))
+                    WriteZipFile(filesToZip, capturePath.Text);
                 foreach (String s in filesToZip)
                     if (System.IO.File.Exists(s))
                         System.IO.File.Delete(s);

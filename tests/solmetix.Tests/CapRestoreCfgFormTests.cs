@@ -81,5 +81,26 @@ namespace solmetix.Tests
             Assert.Equal("Y", (string)Device.User("operator").Attribute("ADMIN_PRIV"));
             Assert.Empty(LeftInProgramFolder());
         }
+
+        [Fact]
+        public void DeclinedOverwriteKeepsTheZipAndLeavesRestoreWorking()
+        {
+            using (Dialogs dialogs = new Dialogs(DialogResult.No))
+            {
+                CapRestoreCfgForm page = Capture();
+                Device.Change(s => Device.SetValue(s, "GET_GLOBAL_SETTINGS", "F8_PROMPT_ENABLED", "N"));
+                Click(page, "captureButton");
+                Assert.Equal(new[] { "Note|" + Resources.CapRestoreCfgForm_FileAlreadyExist }, dialogs.Seen);
+                Assert.Empty(LeftInProgramFolder());
+
+                Field<TextBox>(page, "restorePath").Text = zipPath;
+                foreach (string part in new[] { "networkConfig", "dirConfig", "userConfig", "snmpConfig", "twofactorConfig" })
+                    Field<CheckBox>(page, part).Checked = false;
+                Click(page, "restoreButton");
+                Assert.Equal(Resources.CapRestoreCfgForm_Res_Conf + "|" + Resources.CapRestoreCfgForm_ResConf_Complete, dialogs.Seen.Last());
+            }
+            Assert.Equal("Y", Device.Value("GET_GLOBAL_SETTINGS", "F8_PROMPT_ENABLED"));
+            Assert.Empty(LeftInProgramFolder());
+        }
     }
 }
