@@ -126,9 +126,9 @@ namespace solmetix
                     XmlDocument logfile = new XmlDocument();
                     // With no resolver, loading the file fetches no external DTDs or entities.
                     logfile.XmlResolver = null;
-                    logfile.Load(xmlLogFile);
                     try
                     {
+                        logfile.Load(xmlLogFile);
                         // If a tag or its VALUE attribute is absent, the lookup throws and the
                         // catch below leaves the fields as cleared above. A missing name also
                         // skips the SID and privilege reads.

@@ -586,8 +586,8 @@ namespace solmetix
             iLOConfig.FilterIndex = 1;
             iLOConfig.Multiselect = false;
             iLOConfig.CheckFileExists = false;
-            iLOConfig.ShowDialog();
-            capturePath.Text = iLOConfig.FileName;
+            if (iLOConfig.ShowDialog() == DialogResult.OK)
+                capturePath.Text = iLOConfig.FileName;
         }
         
         private void button3_Click(object sender, EventArgs e)
@@ -596,8 +596,8 @@ namespace solmetix
             iLOConfig.Filter = "Zip files (*.zip)|*.zip|All files (*.*)|*.*";
             iLOConfig.FilterIndex = 1;
             iLOConfig.Multiselect = false;
-            iLOConfig.ShowDialog();
-            restorePath.Text = iLOConfig.FileName;
+            if (iLOConfig.ShowDialog() == DialogResult.OK)
+                restorePath.Text = iLOConfig.FileName;
         }
 
         private static void WriteZipFile(string[] filesToZip, string writeToFilePath)
@@ -643,11 +643,18 @@ namespace solmetix
                 return;
             }
             System.IO.Directory.SetCurrentDirectory(Application.StartupPath);
+            // A package chosen in the program's folder is restored where it lies, and kept.
+            bool packageInFolder = String.Equals(Path.GetFullPath(pathFile), Path.Combine(Application.StartupPath, fileName), StringComparison.OrdinalIgnoreCase);
             try
             {
-                File.Copy(pathFile, @".\" + fileName);
+                if (!packageInFolder)
+                    File.Copy(pathFile, @".\" + fileName, true);
             }
-            catch { }
+            catch
+            {
+                MessageBox.Show(solmetix.Properties.Resources.CapRestoreCfgForm_FailToCopyAndExtract, "Error");
+                return;
+            }
             if (!File.Exists(@".\" + fileName))
             {
                 MessageBox.Show(solmetix.Properties.Resources.CapRestoreCfgForm_FailToCopyAndExtract, "Error");
@@ -655,15 +662,16 @@ namespace solmetix
             }
             try
             {
-                Ionic.Zip.ZipFile zf = Ionic.Zip.ZipFile.Read(@".\" + fileName);
-                
-                foreach (Ionic.Zip.ZipEntry zee in zf)
+                using (Ionic.Zip.ZipFile zf = Ionic.Zip.ZipFile.Read(@".\" + fileName))
                 {
-                    if (!IsInsideFolder(@".", zee.FileName))
+                    foreach (Ionic.Zip.ZipEntry zee in zf)
                     {
-                        throw new IOException("Invalid entry in package: " + zee.FileName);
+                        if (!IsInsideFolder(@".", zee.FileName))
+                        {
+                            throw new IOException("Invalid entry in package: " + zee.FileName);
+                        }
+                        zee.Extract(@".");
                     }
-                    zee.Extract(@".");
                 }
             }
             catch (System.Exception ex)
@@ -720,7 +728,7 @@ namespace solmetix
             
             try
             {
-                if (File.Exists(@".\" + fileName))
+                if (!packageInFolder && File.Exists(@".\" + fileName))
                     File.Delete(@".\" + fileName);
                 if (File.Exists(@".\restore_configuration.bat"))
                     File.Delete(@".\restore_configuration.bat");

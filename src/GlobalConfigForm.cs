@@ -87,11 +87,11 @@ namespace solmetix
 			if (exitcode.Equals(0))                                             // Completed with no error?
 			{
 				/* The previous step was successfull, so it's now safe to read from xmloutput.xml. */
-                doc.Load(xmlLogFile);
 				string extractedResponse;
 
 				try
 				{
+					doc.Load(xmlLogFile);
 					if (!isLOMenabled)
 					{
 						// Read only when the NLO query failed. If any tag is missing, indexing [0]
@@ -189,10 +189,10 @@ namespace solmetix
 				{
 					/* The previous step was successfull, so it's now safe to read from xmloutput.xml. */
 					doc.RemoveAll();
-					doc.Load(xmlLogFile);
 					string extractedResponse;
 					try
 					{
+						doc.Load(xmlLogFile);
 						extractedResponse = doc.GetElementsByTagName("AUTH_TWOFACTOR_ENABLE")[0].Attributes.GetNamedItem("VALUE").Value;
 						switch (extractedResponse)
 						{

@@ -761,10 +761,16 @@ namespace solmetix
                     IPAddress.TryParse(startIPAddress.Text.ToString(), out ipaddr);
                     byte[] octet = ipaddr.GetAddressBytes();
                     // This uses the same start-plus-15 rule as the lost-focus handler, but without
-                    // its 239 check. A stored last octet above 240 makes Convert.ToByte throw
-                    // here.
-                    octet[3] = Convert.ToByte(octet[3] + 15);
-                    endIPAddress.Text = octet[0] + "." + octet[1] + "." + octet[2] + "." + octet[3];
+                    // its 239 check. A stored last octet above 240 makes Convert.ToByte throw, and
+                    // the end address then stays as it was, as in that handler.
+                    try
+                    {
+                        octet[3] = Convert.ToByte(octet[3] + 15);
+                        endIPAddress.Text = octet[0] + "." + octet[1] + "." + octet[2] + "." + octet[3];
+                    }
+                    catch
+                    {
+                    }
                 }
 
                 this.subnetMask.Text = xmlDocLogFile.GetElementsByTagName("SUBNET_MASK")[0].Attributes.GetNamedItem("VALUE").Value;
@@ -1151,9 +1157,7 @@ namespace solmetix
                     try
                     {
                         string errorText;
-                        // The error text is read from a file of this fixed name in the working
-                        // directory, not from the path held in xmlError.
-                        using (FileStream errorStream = new FileStream("xmlError.txt", FileMode.Open, FileAccess.Read))
+                        using (FileStream errorStream = new FileStream(xmlError, FileMode.Open, FileAccess.Read))
                         {
                             StreamReader errorReader = new StreamReader(errorStream);
                             errorText = errorReader.ReadToEnd();

@@ -105,17 +105,19 @@ namespace solmetix
                 string textLine;
                 // The file is opened read-only. A missing, locked or unreadable file goes to the
                 // catch block below, and the box stays empty.
-                FileStream fstr = new FileStream(errFileName, FileMode.Open, FileAccess.Read);
-                StreamReader sr = new StreamReader(fstr);
-                // The whole file is read into the box at once. An empty file leaves the box empty.
-                textLine = sr.ReadToEnd();
-                errDetail.Text = textLine;
-
-                if (!textLine.Length.Equals(0))
-                    errDetail.Text = textLine;
-                if (fstr != null)
+                using (FileStream fstr = new FileStream(errFileName, FileMode.Open, FileAccess.Read))
                 {
-                    fstr.Close();
+                    StreamReader sr = new StreamReader(fstr);
+                    // The whole file is read into the box at once. An empty file leaves the box empty.
+                    textLine = sr.ReadToEnd();
+                    errDetail.Text = textLine;
+
+                    if (!textLine.Length.Equals(0))
+                        errDetail.Text = textLine;
+                    if (fstr != null)
+                    {
+                        fstr.Close();
+                    }
                 }
 
             }
@@ -149,16 +151,18 @@ namespace solmetix
             try
             {
                 string textLine;
-                FileStream fstr = new FileStream(outputFileName, FileMode.Open, FileAccess.Read);
-                StreamReader sr = new StreamReader(fstr);
-                textLine = sr.ReadToEnd();
-                errDetail.Text = textLine;
-
-                if (!textLine.Length.Equals(0))
-                    errDetail.Text = textLine;
-                if (fstr != null)
+                using (FileStream fstr = new FileStream(outputFileName, FileMode.Open, FileAccess.Read))
                 {
-                    fstr.Close();
+                    StreamReader sr = new StreamReader(fstr);
+                    textLine = sr.ReadToEnd();
+                    errDetail.Text = textLine;
+
+                    if (!textLine.Length.Equals(0))
+                        errDetail.Text = textLine;
+                    if (fstr != null)
+                    {
+                        fstr.Close();
+                    }
                 }
 
             }

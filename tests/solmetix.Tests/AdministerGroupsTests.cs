@@ -57,5 +57,19 @@ namespace solmetix.Tests
                 Assert.Equal(before, Device.State.ToString());
             }
         }
+
+        [Fact]
+        public void UnreadableReplyLeavesTheGroupCleared()
+        {
+            using (Dialogs dialogs = new Dialogs())
+            {
+                AdministerGroups page = Open<AdministerGroups>("groupsButton");
+                using (new UtilityWithoutReply())
+                    page.grpList.SelectedIndex = 0;
+                Assert.Equal("", page.grpDN.Text);
+                Assert.False(page.privAdminUser.Checked);
+                Assert.Empty(dialogs.Seen);
+            }
+        }
     }
 }

@@ -102,5 +102,39 @@ namespace solmetix.Tests
             Assert.Equal("Y", Device.Value("GET_GLOBAL_SETTINGS", "F8_PROMPT_ENABLED"));
             Assert.Empty(LeftInProgramFolder());
         }
+
+        [Fact]
+        public void RestoreTakesTheChosenPackageAndKeepsOneInTheProgramFolder()
+        {
+            string inProgramFolder = Path.Combine(Application.StartupPath, Path.GetFileName(zipPath));
+            try
+            {
+                using (Dialogs dialogs = new Dialogs())
+                {
+                    CapRestoreCfgForm page = Capture();
+                    foreach (string part in new[] { "networkConfig", "dirConfig", "userConfig", "snmpConfig", "twofactorConfig" })
+                        Field<CheckBox>(page, part).Checked = false;
+                    File.WriteAllText(inProgramFolder, "left by an earlier restore");
+                    Device.Change(s => Device.SetValue(s, "GET_GLOBAL_SETTINGS", "F8_PROMPT_ENABLED", "N"));
+                    Field<TextBox>(page, "restorePath").Text = zipPath;
+                    Click(page, "restoreButton");
+                    Assert.Equal("Y", Device.Value("GET_GLOBAL_SETTINGS", "F8_PROMPT_ENABLED"));
+
+                    File.Copy(zipPath, inProgramFolder);
+                    Device.Change(s => Device.SetValue(s, "GET_GLOBAL_SETTINGS", "F8_PROMPT_ENABLED", "N"));
+                    Field<TextBox>(page, "restorePath").Text = inProgramFolder;
+                    Click(page, "restoreButton");
+                    string complete = Resources.CapRestoreCfgForm_Res_Conf + "|" + Resources.CapRestoreCfgForm_ResConf_Complete;
+                    Assert.Equal(new[] { complete, complete }, dialogs.Seen);
+                }
+                Assert.Equal("Y", Device.Value("GET_GLOBAL_SETTINGS", "F8_PROMPT_ENABLED"));
+                Assert.Equal(new[] { Path.GetFileName(zipPath) }, LeftInProgramFolder());
+                Assert.Equal(File.ReadAllBytes(zipPath), File.ReadAllBytes(inProgramFolder));
+            }
+            finally
+            {
+                File.Delete(inProgramFolder);
+            }
+        }
     }
 }

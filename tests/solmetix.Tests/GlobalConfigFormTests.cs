@@ -90,5 +90,19 @@ namespace solmetix.Tests
                 Assert.Empty(dialogs.Seen);
             }
         }
+
+        [Fact]
+        public void UnreadableReplyStillOpensThePage()
+        {
+            main = Program.Start();
+            main.Show();
+            using (Dialogs dialogs = new Dialogs())
+            using (new UtilityWithoutReply())
+            {
+                Click(main, "globalButton");
+                Assert.True(Application.OpenForms.OfType<GlobalConfigForm>().Single().Visible);
+                Assert.Empty(dialogs.Seen);
+            }
+        }
     }
 }

@@ -90,5 +90,19 @@ namespace solmetix.Tests
                 Assert.False(Field<Button>(page, "apply").Enabled);
             }
         }
+
+        [Fact]
+        public void StartAddressAboveTheLastBlockStillOpensThePage()
+        {
+            Device.Reset(s => Device.SetValue(s, "GET_ENCLOSURE_IP_SETTINGS", "IP_ADDRESS", "192.0.2.241"));
+            using (Dialogs dialogs = new Dialogs())
+            {
+                ISIPCfgForm page = Open<ISIPCfgForm>("isipButton");
+                Assert.Equal("192.0.2.241", page.startIPAddress.Text);
+                Assert.Equal("198.51.100.0", page.route1IP.Text);
+                Assert.True(page.bay2.Checked);
+                Assert.Empty(dialogs.Seen);
+            }
+        }
     }
 }

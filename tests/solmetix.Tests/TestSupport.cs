@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -55,6 +56,28 @@ namespace solmetix.Tests
         public static XElement User(string login)
         {
             return State.Element("GET_ALL_USER_INFO").Elements("GET_USER").FirstOrDefault(u => (string)u.Attribute("USER_LOGIN") == login);
+        }
+    }
+
+    /// <summary>
+    /// Puts a utility in place of the stand-in, until disposed, that exits with success but
+    /// leaves no well-formed reply in the log.
+    /// </summary>
+    class UtilityWithoutReply : IDisposable
+    {
+        static string Utility { get { return Path.Combine(Application.StartupPath, "torrito.exe"); } }
+
+        public UtilityWithoutReply()
+        {
+            File.Move(Utility, Utility + ".real");
+            File.WriteAllText(Utility, "#!/bin/sh\nprintf 'Script succeeded' > \"$4\"\n");
+            Process.Start("chmod", "+x " + Utility).WaitForExit();
+        }
+
+        public void Dispose()
+        {
+            File.Delete(Utility);
+            File.Move(Utility + ".real", Utility);
         }
     }
 
