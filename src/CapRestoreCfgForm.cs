@@ -441,7 +441,7 @@ namespace solmetix
                     }
                 }
                 else
-               if (exitCode.Equals(25))
+               if (exitCode.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
                 {
                     torritoCLIPresent = false;
                     System.Windows.Forms.MessageBox.Show(solmetix.Properties.Resources.CapRestoreCfgForm_CapConfToNetworkConf, "Error");
@@ -484,7 +484,7 @@ namespace solmetix
                     }
                 }
                 else
-                    if (!exitCode.Equals(25))
+                    if (!exitCode.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
                     {  
                  
                         m = cliCom.HandleTorritoCliError(exitCode, xmlOutput, xmlError, m);
@@ -505,7 +505,7 @@ namespace solmetix
                     }
                 }
                 else
-                    if (!exitCode.Equals(25))
+                    if (!exitCode.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
                     {
                         m = cliCom.HandleTorritoCliError(exitCode, xmlOutput, xmlError, m);
                         m.appendToMessage(solmetix.Properties.Resources.CapRestoreCfgForm_CapConfFailed_UserConf);
@@ -524,7 +524,7 @@ namespace solmetix
                     }
                 }
                 else
-                if (!exitCode.Equals(25))
+                if (!exitCode.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
                 {
                     m = cliCom.HandleTorritoCliError(exitCode, xmlOutput, xmlError, m);
                     m.appendToMessage(solmetix.Properties.Resources.CapRestoreCfgForm_CapConfFailed_snmpconf);
@@ -544,7 +544,7 @@ namespace solmetix
                     }
                 }
                 else
-                    if (!exitCode.Equals(25))
+                    if (!exitCode.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
                     {
                         m = cliCom.HandleTorritoCliError(exitCode, xmlOutput, xmlError, m);
                         m.appendToMessage(solmetix.Properties.Resources.CapRestoreCfgForm_CapConfFailed_TwoFactor);

@@ -155,7 +155,7 @@ namespace solmetix
 				catch (Exception) { }
 			}
 
-			else if (!exitcode.Equals(25))
+			else if (!exitcode.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
             {
                 /* ended with some other error. */
                 if (msgDialog == null)
@@ -218,7 +218,7 @@ namespace solmetix
 
 				}
             }
-			else if (!exitcode.Equals(25))
+			else if (!exitcode.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
             {
                 /* ended with some other error. */
                 if (msgDialog == null)
@@ -312,7 +312,7 @@ namespace solmetix
             {
                 isSystemMode = true;
             }
-            else if (!exitcode.Equals(25))
+            else if (!exitcode.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
             {
                 /* ended with some other error. */
                 if (msgDialog == null)
@@ -337,7 +337,7 @@ namespace solmetix
 
                 if (!exitcode.Equals(0))                                                // Completed with an error?
                 {
-                    if (!exitcode.Equals(25))
+                    if (!exitcode.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
                     {
                         /* ended with some other error. */
                         if (msgDialog == null)

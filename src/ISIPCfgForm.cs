@@ -1050,7 +1050,7 @@ namespace solmetix
             {
                 // Exit code 25 is treated as the utility not being there. The flag is recorded and
                 // no error dialog is shown.
-                if (exitCode.Equals(25))
+                if (exitCode.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
                 {
                     torritoCLIPresent = false;
 
@@ -1147,7 +1147,7 @@ namespace solmetix
             }
             else
             {
-                if (exitCode.Equals(25))
+                if (exitCode.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
                 {
                     command_execution_success = false;
                     torritoCLIPresent = false;

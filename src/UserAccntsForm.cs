@@ -514,7 +514,7 @@ namespace solmetix
                     userList.SetSelected(0, true);
                 }
             }
-            else if (returnState.Equals(25))
+            else if (returnState.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
             {
                 torritoCLIPresent = false;
             }
@@ -638,7 +638,7 @@ namespace solmetix
                 }
 
             }
-            else if (returnState.Equals(25))
+            else if (returnState.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
             {
                 torritoCLIPresent = false;
             }
@@ -734,7 +734,7 @@ namespace solmetix
                     this.Show();
                     putMsgDialogOnFocus();
                 }
-                else if (returnState.Equals(25))
+                else if (returnState.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
                 {
                     torritoCLIPresent = false;
                 }
@@ -863,7 +863,7 @@ namespace solmetix
                     this.Show();
                     putMsgDialogOnFocus();
                 }
-                else if (returnState.Equals(25))
+                else if (returnState.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
                 {
                     // Return state 25 clears torritoCLIPresent instead of showing an error dialog.
                     // The other handlers do the same.
@@ -899,7 +899,7 @@ namespace solmetix
                     MessageBox.Show(solmetix.Properties.Resources.UserAccntsForm_SettingsModSuccess);
                     msgDialog = null;
                 }
-                else if (returnState.Equals(25))
+                else if (returnState.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
                 {
                     torritoCLIPresent = false;
                 }
