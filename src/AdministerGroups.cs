@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Text.RegularExpressions;
 using System.Xml;
 
 namespace solmetix
@@ -149,7 +148,7 @@ namespace solmetix
                                 // The privilege value is a comma-separated list of codes 1 to 5,
                                 // each ticking one box. For example, "1,3" checks admin and
                                 // virtual power. Unknown codes are ignored.
-                                priv = value.Split(Regex.Unescape(@",").ToCharArray());
+                                priv = value.Split(',');
                                 foreach (string str in priv)
                                 {
                                     switch (str)

@@ -758,7 +758,7 @@ namespace solmetix
                     IPAddress ipaddr;
                     // The TryParse result is not checked, so ipaddr is null when the stored text
                     // does not parse.
-                    IPAddress.TryParse(startIPAddress.Text.ToString(), out ipaddr);
+                    IPAddress.TryParse(startIPAddress.Text, out ipaddr);
                     byte[] octet = ipaddr.GetAddressBytes();
                     // This uses the same start-plus-15 rule as the lost-focus handler, but without
                     // its 239 check. A stored last octet above 240 makes Convert.ToByte throw, and
@@ -1215,10 +1215,7 @@ namespace solmetix
             // The start address is not checked here, because its lost-focus handler does that.
             if (!this.subnetMask.Text.Trim().Equals(""))
             {
-                Int32 result = 0;
-                string my_ip_addr = Convert.ToString(this.subnetMask.Text);
-                result = ipAddress_Validation(my_ip_addr);
-                if (result == 1)
+                if (ipAddress_Validation(this.subnetMask.Text) == 1)
                 {
                     MessageDialog maxLenDlg = new MessageDialog("Error", Resources.ISIPCfg_InvalidsubnetAddr, true, false); // error
                     maxLenDlg.ShowDialog();
@@ -1228,10 +1225,7 @@ namespace solmetix
             }
             if (!this.gatewayIP.Text.Trim().Equals(""))
             {
-                Int32 result = 0;
-                string my_ip_addr = Convert.ToString(this.gatewayIP.Text);
-                result = ipAddress_Validation(my_ip_addr);
-                if (result == 1)
+                if (ipAddress_Validation(this.gatewayIP.Text) == 1)
                 {
                     MessageDialog maxLenDlg = new MessageDialog("Error", Resources.NicForm_InvalidGatewayAddr, true, false); // error
                     maxLenDlg.ShowDialog();
@@ -1241,10 +1235,7 @@ namespace solmetix
             }
             if (!this.primDNSsrv.Text.Trim().Equals(""))
             {
-                Int32 result = 0;
-                string my_ip_addr = Convert.ToString(this.primDNSsrv.Text);
-                result = ipAddress_Validation(my_ip_addr);
-                if (result == 1)
+                if (ipAddress_Validation(this.primDNSsrv.Text) == 1)
                 {
                     MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvPrimaryDNS, true, false); // error
                     maxLenDlg.ShowDialog();
@@ -1254,10 +1245,7 @@ namespace solmetix
             }
             if (!this.secDNSsrv.Text.Trim().Equals(""))
             {
-                Int32 result = 0;
-                string my_ip_addr = Convert.ToString(this.secDNSsrv.Text);
-                result = ipAddress_Validation(my_ip_addr);
-                if (result == 1)
+                if (ipAddress_Validation(this.secDNSsrv.Text) == 1)
                 {
                     MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvSecDNS, true, false); // error
                     maxLenDlg.ShowDialog();
@@ -1267,10 +1255,7 @@ namespace solmetix
             }
             if (!this.terDNSsrv.Text.Trim().Equals(""))
             {
-                Int32 result = 0;
-                string my_ip_addr = Convert.ToString(this.terDNSsrv.Text);
-                result = ipAddress_Validation(my_ip_addr);
-                if (result == 1)
+                if (ipAddress_Validation(this.terDNSsrv.Text) == 1)
                 {
                     MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvTeritaryDNS, true, false); // error
                     maxLenDlg.ShowDialog();
@@ -1281,10 +1266,7 @@ namespace solmetix
 
             if (!this.primWINSsrv.Text.Trim().Equals(""))
             {
-                Int32 result = 0;
-                string my_ip_addr = Convert.ToString(this.primWINSsrv.Text);
-                result = ipAddress_Validation(my_ip_addr);
-                if (result == 1)
+                if (ipAddress_Validation(this.primWINSsrv.Text) == 1)
                 {
                     MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvPrimaryWINS, true, false); // error
                     maxLenDlg.ShowDialog();
@@ -1294,10 +1276,7 @@ namespace solmetix
             }
             if (!this.secWINSsrv.Text.Trim().Equals(""))
             {
-                Int32 result = 0;
-                string my_ip_addr = Convert.ToString(this.secWINSsrv.Text);
-                result = ipAddress_Validation(my_ip_addr);
-                if (result == 1)
+                if (ipAddress_Validation(this.secWINSsrv.Text) == 1)
                 {
                     MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvSecWINS, true, false); // error
                     maxLenDlg.ShowDialog();
@@ -1307,10 +1286,7 @@ namespace solmetix
             }
             if (!this.route1IP.Text.Trim().Equals(""))
             {
-                Int32 result = 0;
-                string my_ip_addr = Convert.ToString(this.route1IP.Text);
-                result = ipAddress_Validation(my_ip_addr);
-                if (result == 1)
+                if (ipAddress_Validation(this.route1IP.Text) == 1)
                 {
                     MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute1IP, true, false); // error
                     maxLenDlg.ShowDialog();
@@ -1320,10 +1296,7 @@ namespace solmetix
             }
             if (!this.route1Gateway.Text.Trim().Equals(""))
             {
-                Int32 result = 0;
-                string my_ip_addr = Convert.ToString(this.route1Gateway.Text);
-                result = ipAddress_Validation(my_ip_addr);
-                if (result == 1)
+                if (ipAddress_Validation(this.route1Gateway.Text) == 1)
                 {
                     MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute1Gateway, true, false); // error
                     maxLenDlg.ShowDialog();
@@ -1333,10 +1306,7 @@ namespace solmetix
             }
             if (!this.route2IP.Text.Trim().Equals(""))
             {
-                Int32 result = 0;
-                string my_ip_addr = Convert.ToString(this.route2IP.Text);
-                result = ipAddress_Validation(my_ip_addr);
-                if (result == 1)
+                if (ipAddress_Validation(this.route2IP.Text) == 1)
                 {
                     MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute2IP, true, false); // error
                     maxLenDlg.ShowDialog();
@@ -1346,10 +1316,7 @@ namespace solmetix
             }
             if (!this.route2Gateway.Text.Trim().Equals(""))
             {
-                Int32 result = 0;
-                string my_ip_addr = Convert.ToString(this.route2Gateway.Text);
-                result = ipAddress_Validation(my_ip_addr);
-                if (result == 1)
+                if (ipAddress_Validation(this.route2Gateway.Text) == 1)
                 {
                     MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute2Gateway, true, false); // error
                     maxLenDlg.ShowDialog();
@@ -1359,10 +1326,7 @@ namespace solmetix
             }
             if (!this.route3IP.Text.Trim().Equals(""))
             {
-                Int32 result = 0;
-                string my_ip_addr = Convert.ToString(this.route3IP.Text);
-                result = ipAddress_Validation(my_ip_addr);
-                if (result == 1)
+                if (ipAddress_Validation(this.route3IP.Text) == 1)
                 {
                     MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute3IP, true, false); // error
                     maxLenDlg.ShowDialog();
@@ -1372,10 +1336,7 @@ namespace solmetix
             }
             if (!this.route3Gateway.Text.Trim().Equals(""))
             {
-                Int32 result = 0;
-                string my_ip_addr = Convert.ToString(this.route3Gateway.Text);
-                result = ipAddress_Validation(my_ip_addr);
-                if (result == 1)
+                if (ipAddress_Validation(this.route3Gateway.Text) == 1)
                 {
                     MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute3Gateway, true, false); // error
                     maxLenDlg.ShowDialog();
@@ -1404,7 +1365,7 @@ namespace solmetix
                 IPAddress ipaddr;
                 // On a parse failure, focus returns to the start box so the user must correct it
                 // before moving on.
-                if (!IPAddress.TryParse(startIPAddress.Text.ToString(), out ipaddr))
+                if (!IPAddress.TryParse(startIPAddress.Text, out ipaddr))
                 {
                     MessageBox.Show(Resources.ISIPCfg_InvalidStartIPAddr);
                     startIPAddress.Focus();

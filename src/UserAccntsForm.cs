@@ -492,9 +492,8 @@ namespace solmetix
                 // The reply is read from the log file path, not from xmlOutput.
                 doc.Load(xmlLogFile);
 
-                int count = 0;
                 XmlNodeList usersList = doc.GetElementsByTagName("GET_USER");
-                count = usersList.Count;
+                int count = usersList.Count;
 
                 string userle;
                 for (int i = 0; i < count; i++)
@@ -543,8 +542,7 @@ namespace solmetix
 
                 // The global settings request runs first so that the minimum length is known
                 // before editing. Convert.ToInt32 throws on a non-numeric VALUE.
-                PasswordLength = doc.GetElementsByTagName("MIN_PASSWORD")[0].Attributes.GetNamedItem("VALUE").Value;
-                MinPasswordLen = Convert.ToInt32(PasswordLength);
+                MinPasswordLen = Convert.ToInt32(doc.GetElementsByTagName("MIN_PASSWORD")[0].Attributes.GetNamedItem("VALUE").Value);
             }
 
             xmlWriter.createGetUserXML(user);
@@ -701,7 +699,7 @@ namespace solmetix
             // Keep the login as it was loaded. The modify request must name the existing account
             // even if the operator retypes the login field, since that field becomes the new
             // login.
-            userLogintobeModified = userLogin.Text.ToString();
+            userLogintobeModified = userLogin.Text;
         }
         private string userLogintobeModified;
         private void deleteButton_Click(object sender, EventArgs e)
@@ -782,7 +780,6 @@ namespace solmetix
             }
         }
 
-        private string PasswordLength;
         private int MinPasswordLen;
 
         private void applyButton_Click(object sender, EventArgs e)
