@@ -108,8 +108,8 @@ namespace solmetix
             // Turns the zero-based list index into the one-based group number used in the tag
             // names, so no selection (-1) gives 0. For example, the third entry (index 2) reads
             // DIR_GRPACCT3_NAME, DIR_GRPACCT3_SID and DIR_GRPACCT3_PRIV.
-            Int32 selValue = grpList.SelectedIndex+1;
-            if (selValue > 0)
+            Int32 grpNumber = grpList.SelectedIndex+1;
+            if (grpNumber > 0)
             {
                 // Cleared before the query so a failed read never leaves the previous group's
                 // values on screen.
@@ -131,16 +131,16 @@ namespace solmetix
                         // If a tag or its VALUE attribute is absent, the lookup throws and the
                         // catch below leaves the fields as cleared above. A missing name also
                         // skips the SID and privilege reads.
-                        string value = logfile.GetElementsByTagName("DIR_GRPACCT"+selValue.ToString("D1")+"_NAME")[0].Attributes.GetNamedItem("VALUE").Value;
+                        string value = logfile.GetElementsByTagName("DIR_GRPACCT"+grpNumber.ToString("D1")+"_NAME")[0].Attributes.GetNamedItem("VALUE").Value;
                         if (value != null)
                         {
                             grpDN.Text = value;
-                            value = logfile.GetElementsByTagName("DIR_GRPACCT"+selValue.ToString("D1")+"_SID")[0].Attributes.GetNamedItem("VALUE").Value;
+                            value = logfile.GetElementsByTagName("DIR_GRPACCT"+grpNumber.ToString("D1")+"_SID")[0].Attributes.GetNamedItem("VALUE").Value;
                             if (value != null)
                             {
                                 grpSID.Text = value;
                             }
-                            value = logfile.GetElementsByTagName("DIR_GRPACCT" + selValue.ToString("D1") + "_PRIV")[0].Attributes.GetNamedItem("VALUE").Value;
+                            value = logfile.GetElementsByTagName("DIR_GRPACCT" + grpNumber.ToString("D1") + "_PRIV")[0].Attributes.GetNamedItem("VALUE").Value;
                             if (value != null)
                             {
                                 privAdminUser.Checked = privConfigureIlo.Checked = privRemoteConsole.Checked = privVirtualPower.Checked = privVirtualMedia.Checked = false;

@@ -664,13 +664,13 @@ namespace solmetix
             {
                 using (Ionic.Zip.ZipFile zf = Ionic.Zip.ZipFile.Read(@".\" + fileName))
                 {
-                    foreach (Ionic.Zip.ZipEntry zee in zf)
+                    foreach (Ionic.Zip.ZipEntry entry in zf)
                     {
-                        if (!IsInsideFolder(@".", zee.FileName))
+                        if (!IsInsideFolder(@".", entry.FileName))
                         {
-                            throw new IOException("Invalid entry in package: " + zee.FileName);
+                            throw new IOException("Invalid entry in package: " + entry.FileName);
                         }
-                        zee.Extract(@".");
+                        entry.Extract(@".");
                     }
                 }
             }

@@ -296,7 +296,7 @@ namespace solmetix
         public override void DoOnContinue()
         {
             // True only when the main settings request returns 0. It gates the success message.
-            bool isSystemMode = false;
+            bool globalSettingsApplied = false;
             // A disabled lights-out checkbox selects the NLO variant of the modify request.
             if (enableLightsOut.Enabled)
                 xmlWriter.createModGlobalXML(this);
@@ -310,7 +310,7 @@ namespace solmetix
             
             if (exitcode.Equals(0))                                                 // Completed with no error?
             {
-                isSystemMode = true;
+                globalSettingsApplied = true;
             }
             else if (!exitcode.Equals((int)ExecuteTorritoCLI.ExitCodes.TORRITO_FILE_NAME_NOT_FOUND))
             {
@@ -356,7 +356,7 @@ namespace solmetix
             if (exitcode.Equals(0))
             {
                 // Reaching this point needs both requests to have returned 0.
-                if (isSystemMode)
+                if (globalSettingsApplied)
                     System.Windows.Forms.MessageBox.Show(solmetix.Properties.Resources.GlobalConfigForm_GlobalSettingsModSuccess);
             }
             putMsgDialogOnFocus();

@@ -1217,8 +1217,8 @@ namespace solmetix
             {
                 if (ipAddress_Validation(this.subnetMask.Text) == 1)
                 {
-                    MessageDialog maxLenDlg = new MessageDialog("Error", Resources.ISIPCfg_InvalidsubnetAddr, true, false); // error
-                    maxLenDlg.ShowDialog();
+                    MessageDialog invalidAddrDlg = new MessageDialog("Error", Resources.ISIPCfg_InvalidsubnetAddr, true, false); // error
+                    invalidAddrDlg.ShowDialog();
                     this.subnetMask.Focus();
                     return;
                 }
@@ -1227,8 +1227,8 @@ namespace solmetix
             {
                 if (ipAddress_Validation(this.gatewayIP.Text) == 1)
                 {
-                    MessageDialog maxLenDlg = new MessageDialog("Error", Resources.NicForm_InvalidGatewayAddr, true, false); // error
-                    maxLenDlg.ShowDialog();
+                    MessageDialog invalidAddrDlg = new MessageDialog("Error", Resources.NicForm_InvalidGatewayAddr, true, false); // error
+                    invalidAddrDlg.ShowDialog();
                     this.gatewayIP.Focus();
                     return;
                 }
@@ -1237,8 +1237,8 @@ namespace solmetix
             {
                 if (ipAddress_Validation(this.primDNSsrv.Text) == 1)
                 {
-                    MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvPrimaryDNS, true, false); // error
-                    maxLenDlg.ShowDialog();
+                    MessageDialog invalidAddrDlg = new MessageDialog("Error", Resources.AdvNicForm_InvPrimaryDNS, true, false); // error
+                    invalidAddrDlg.ShowDialog();
                     this.primDNSsrv.Focus();
                     return;
                 }
@@ -1247,8 +1247,8 @@ namespace solmetix
             {
                 if (ipAddress_Validation(this.secDNSsrv.Text) == 1)
                 {
-                    MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvSecDNS, true, false); // error
-                    maxLenDlg.ShowDialog();
+                    MessageDialog invalidAddrDlg = new MessageDialog("Error", Resources.AdvNicForm_InvSecDNS, true, false); // error
+                    invalidAddrDlg.ShowDialog();
                     this.secDNSsrv.Focus();
                     return;
                 }
@@ -1257,8 +1257,8 @@ namespace solmetix
             {
                 if (ipAddress_Validation(this.terDNSsrv.Text) == 1)
                 {
-                    MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvTeritaryDNS, true, false); // error
-                    maxLenDlg.ShowDialog();
+                    MessageDialog invalidAddrDlg = new MessageDialog("Error", Resources.AdvNicForm_InvTeritaryDNS, true, false); // error
+                    invalidAddrDlg.ShowDialog();
                     this.terDNSsrv.Focus();
                     return;
                 }
@@ -1268,8 +1268,8 @@ namespace solmetix
             {
                 if (ipAddress_Validation(this.primWINSsrv.Text) == 1)
                 {
-                    MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvPrimaryWINS, true, false); // error
-                    maxLenDlg.ShowDialog();
+                    MessageDialog invalidAddrDlg = new MessageDialog("Error", Resources.AdvNicForm_InvPrimaryWINS, true, false); // error
+                    invalidAddrDlg.ShowDialog();
                     this.primWINSsrv.Focus();
                     return;
                 }
@@ -1278,8 +1278,8 @@ namespace solmetix
             {
                 if (ipAddress_Validation(this.secWINSsrv.Text) == 1)
                 {
-                    MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvSecWINS, true, false); // error
-                    maxLenDlg.ShowDialog();
+                    MessageDialog invalidAddrDlg = new MessageDialog("Error", Resources.AdvNicForm_InvSecWINS, true, false); // error
+                    invalidAddrDlg.ShowDialog();
                     this.secWINSsrv.Focus();
                     return;
                 }
@@ -1288,8 +1288,8 @@ namespace solmetix
             {
                 if (ipAddress_Validation(this.route1IP.Text) == 1)
                 {
-                    MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute1IP, true, false); // error
-                    maxLenDlg.ShowDialog();
+                    MessageDialog invalidAddrDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute1IP, true, false); // error
+                    invalidAddrDlg.ShowDialog();
                     this.route1IP.Focus();
                     return;
                 }
@@ -1298,8 +1298,8 @@ namespace solmetix
             {
                 if (ipAddress_Validation(this.route1Gateway.Text) == 1)
                 {
-                    MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute1Gateway, true, false); // error
-                    maxLenDlg.ShowDialog();
+                    MessageDialog invalidAddrDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute1Gateway, true, false); // error
+                    invalidAddrDlg.ShowDialog();
                     this.route1Gateway.Focus();
                     return;
                 }
@@ -1308,8 +1308,8 @@ namespace solmetix
             {
                 if (ipAddress_Validation(this.route2IP.Text) == 1)
                 {
-                    MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute2IP, true, false); // error
-                    maxLenDlg.ShowDialog();
+                    MessageDialog invalidAddrDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute2IP, true, false); // error
+                    invalidAddrDlg.ShowDialog();
                     this.route2IP.Focus();
                     return;
                 }
@@ -1318,8 +1318,8 @@ namespace solmetix
             {
                 if (ipAddress_Validation(this.route2Gateway.Text) == 1)
                 {
-                    MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute2Gateway, true, false); // error
-                    maxLenDlg.ShowDialog();
+                    MessageDialog invalidAddrDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute2Gateway, true, false); // error
+                    invalidAddrDlg.ShowDialog();
                     this.route2Gateway.Focus();
                     return;
                 }
@@ -1328,8 +1328,8 @@ namespace solmetix
             {
                 if (ipAddress_Validation(this.route3IP.Text) == 1)
                 {
-                    MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute3IP, true, false); // error
-                    maxLenDlg.ShowDialog();
+                    MessageDialog invalidAddrDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute3IP, true, false); // error
+                    invalidAddrDlg.ShowDialog();
                     this.route3IP.Focus();
                     return;
                 }
@@ -1338,8 +1338,8 @@ namespace solmetix
             {
                 if (ipAddress_Validation(this.route3Gateway.Text) == 1)
                 {
-                    MessageDialog maxLenDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute3Gateway, true, false); // error
-                    maxLenDlg.ShowDialog();
+                    MessageDialog invalidAddrDlg = new MessageDialog("Error", Resources.AdvNicForm_InvRoute3Gateway, true, false); // error
+                    invalidAddrDlg.ShowDialog();
                     this.route3Gateway.Focus();
                     return;
                 }

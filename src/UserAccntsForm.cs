@@ -480,8 +480,8 @@ namespace solmetix
             xmlWriter.createGetAllUsersXML();
                // Every request uses the same input, output, error and log paths, so each reply
                // overwrites the previous one.
-               ExecuteTorritoCLI createUserExec = new ExecuteTorritoCLI(xmlInput, xmlOutput, xmlError, xmlLogFile);
-            int returnState = createUserExec.ExecuteUtility(xmlInput, xmlOutput, xmlError, msgDialog, null);
+               ExecuteTorritoCLI getAllUsersExec = new ExecuteTorritoCLI(xmlInput, xmlOutput, xmlError, xmlLogFile);
+            int returnState = getAllUsersExec.ExecuteUtility(xmlInput, xmlOutput, xmlError, msgDialog, null);
 
             if (returnState.Equals(0))
             {
@@ -495,15 +495,15 @@ namespace solmetix
                 XmlNodeList usersList = doc.GetElementsByTagName("GET_USER");
                 int count = usersList.Count;
 
-                string userle;
+                string login;
                 for (int i = 0; i < count; i++)
                 {
-                    userle = usersList[i].Attributes.GetNamedItem("USER_LOGIN").Value;
+                    login = usersList[i].Attributes.GetNamedItem("USER_LOGIN").Value;
 
                     // Entries with an empty login are skipped.
-                    if (userle != null && userle.Length > 0)
+                    if (login != null && login.Length > 0)
                     {
-                        userList.Items.Add(userle);
+                        userList.Items.Add(login);
                     }
                 }
 
@@ -522,7 +522,7 @@ namespace solmetix
                 // Only the first error gets a dialog. msgDialog is reset to null at the start of
                 // the method, so a fresh refresh can report again.
                 if(msgDialog == null)
-                    msgDialog = createUserExec.HandleTorritoCliError(returnState, xmlOutput, xmlError, msgDialog);
+                    msgDialog = getAllUsersExec.HandleTorritoCliError(returnState, xmlOutput, xmlError, msgDialog);
             }
             this.Show();
             putMsgDialogOnFocus();
@@ -531,8 +531,8 @@ namespace solmetix
         public void showDetails(string user)
         {
             xmlWriter.createGetGlobalXML();
-            ExecuteTorritoCLI createUserExec = new ExecuteTorritoCLI(xmlInput, xmlOutput, xmlError, xmlLogFile);
-            int returnState = createUserExec.ExecuteUtility(xmlInput, xmlOutput, xmlError, msgDialog, null);
+            ExecuteTorritoCLI detailsExec = new ExecuteTorritoCLI(xmlInput, xmlOutput, xmlError, xmlLogFile);
+            int returnState = detailsExec.ExecuteUtility(xmlInput, xmlOutput, xmlError, msgDialog, null);
 
             if (returnState.Equals(0))
             {
@@ -546,8 +546,8 @@ namespace solmetix
             }
 
             xmlWriter.createGetUserXML(user);
-            createUserExec = new ExecuteTorritoCLI(xmlInput, xmlOutput, xmlError, xmlLogFile);
-            returnState = createUserExec.ExecuteUtility(xmlInput, xmlOutput, xmlError, msgDialog, null);
+            detailsExec = new ExecuteTorritoCLI(xmlInput, xmlOutput, xmlError, xmlLogFile);
+            returnState = detailsExec.ExecuteUtility(xmlInput, xmlOutput, xmlError, msgDialog, null);
 
             if (returnState.Equals(0))
             {
@@ -559,12 +559,12 @@ namespace solmetix
                 userName.Text = doc.GetElementsByTagName("GET_USER")[0].Attributes.GetNamedItem("USER_NAME").Value;
                 password.Text = "";
                 confirmPassword.Text = "";
-                string adminPriv = doc.GetElementsByTagName("GET_USER")[0].Attributes.GetNamedItem("ADMIN_PRIV").Value;
+                string privValue = doc.GetElementsByTagName("GET_USER")[0].Attributes.GetNamedItem("ADMIN_PRIV").Value;
                 
 
                 // Only Y, Yes, N and No change the box. Any other value leaves the state shown for
                 // the previously viewed account. The same holds for the four switches below.
-                switch (adminPriv)
+                switch (privValue)
                 {
                                 case "Y":
                     case "Yes":  privAdminUser.Checked = true;
@@ -577,8 +577,8 @@ namespace solmetix
                         break;
                 }
 
-                adminPriv = doc.GetElementsByTagName("GET_USER")[0].Attributes.GetNamedItem("REMOTE_CONS_PRIV").Value;
-                switch (adminPriv)
+                privValue = doc.GetElementsByTagName("GET_USER")[0].Attributes.GetNamedItem("REMOTE_CONS_PRIV").Value;
+                switch (privValue)
                 {
                     
                     case "Y":
@@ -592,8 +592,8 @@ namespace solmetix
                         break;
                 }
 
-                adminPriv = doc.GetElementsByTagName("GET_USER")[0].Attributes.GetNamedItem("RESET_SERVER_PRIV").Value;
-                switch (adminPriv)
+                privValue = doc.GetElementsByTagName("GET_USER")[0].Attributes.GetNamedItem("RESET_SERVER_PRIV").Value;
+                switch (privValue)
                 {
                     case "Y":
                     case "Yes": privVirtualPower.Checked = true;
@@ -606,8 +606,8 @@ namespace solmetix
                         break;
                 }
 
-                adminPriv = doc.GetElementsByTagName("GET_USER")[0].Attributes.GetNamedItem("VIRTUAL_MEDIA_PRIV").Value;
-                switch (adminPriv)
+                privValue = doc.GetElementsByTagName("GET_USER")[0].Attributes.GetNamedItem("VIRTUAL_MEDIA_PRIV").Value;
+                switch (privValue)
                 {
                     
                     case "Y":
@@ -621,8 +621,8 @@ namespace solmetix
                         break;
                 }
 
-                adminPriv = doc.GetElementsByTagName("GET_USER")[0].Attributes.GetNamedItem("CONFIG_ILO_PRIV").Value;
-                switch (adminPriv)
+                privValue = doc.GetElementsByTagName("GET_USER")[0].Attributes.GetNamedItem("CONFIG_ILO_PRIV").Value;
+                switch (privValue)
                 {
                     case "Y":
                     case "Yes": privConfigureIlo.Checked = true;
@@ -643,7 +643,7 @@ namespace solmetix
             else
             {
                 if (msgDialog == null)
-                    msgDialog = createUserExec.HandleTorritoCliError(returnState, xmlOutput, xmlError, msgDialog);
+                    msgDialog = detailsExec.HandleTorritoCliError(returnState, xmlOutput, xmlError, msgDialog);
             }
 
             // After any load, every field, the password toggle and Apply are disabled and
@@ -888,8 +888,8 @@ namespace solmetix
                 // then clears the list and selects the first entry anyway.
                 int tempInd = userList.SelectedIndex;
                 xmlWriter.createModUserXML(this, userLogintobeModified);
-                ExecuteTorritoCLI createUserExec = new ExecuteTorritoCLI(xmlInput, xmlOutput, xmlError, xmlLogFile);
-                int returnState = createUserExec.ExecuteUtility(xmlInput, xmlOutput, xmlError, msgDialog, null);
+                ExecuteTorritoCLI modUserExec = new ExecuteTorritoCLI(xmlInput, xmlOutput, xmlError, xmlLogFile);
+                int returnState = modUserExec.ExecuteUtility(xmlInput, xmlOutput, xmlError, msgDialog, null);
 
                 if (returnState.Equals(0))
                 {
@@ -902,7 +902,7 @@ namespace solmetix
                 }
                 else
                 {
-                    msgDialog = createUserExec.HandleTorritoCliError(returnState, xmlOutput, xmlError, msgDialog);
+                    msgDialog = modUserExec.HandleTorritoCliError(returnState, xmlOutput, xmlError, msgDialog);
                 }
 
                 // The restored index refers to the list as it was before the request.
