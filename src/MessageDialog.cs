@@ -114,10 +114,6 @@ namespace solmetix
 
                     if (!textLine.Length.Equals(0))
                         errDetail.Text = textLine;
-                    if (fstr != null)
-                    {
-                        fstr.Close();
-                    }
                 }
 
             }
@@ -159,10 +155,6 @@ namespace solmetix
 
                     if (!textLine.Length.Equals(0))
                         errDetail.Text = textLine;
-                    if (fstr != null)
-                    {
-                        fstr.Close();
-                    }
                 }
 
             }
